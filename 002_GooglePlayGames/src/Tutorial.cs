@@ -54,7 +54,7 @@ public class Tutorial : MonoBehaviour {
 						if (img == 4) 
 						{
 							AnimButtonTuto(hit);
-							img = 0;
+							img = 1;
 							Destroy (GameObject.Find ("Tutorial(Clone)"));
 							Time.timeScale = 1;
 							if (Application.loadedLevelName.Equals ("Game")) {

@@ -46,7 +46,7 @@ namespace UnityEngine {
 		}
 
 		public static void Destroy (Object obj, float t) {
-			Engine.Schedule (null, t, () => Destroy (obj));
+			Engine.Schedule (obj, t, () => Destroy (obj));
 		}
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {

@@ -9,16 +9,12 @@ namespace GooglePlayGames {
 
 	public class PlayGamesPlatform : ISocialPlatform, ILocalUser {
 
-		static bool debugLogEnabled;
-
 		bool signedIn;
 		readonly List<string> scores = new List<string> ();
 		readonly List<string> achievements = new List<string> ();
 
 		public static bool DebugLogEnabled {
-			get { return debugLogEnabled; }
 			set {
-				debugLogEnabled = value;
 				Debug.Log ("PlayGames: debug log " + (value ? "on" : "off"));
 			}
 		}

@@ -10,7 +10,7 @@ namespace UnityEngine {
 
 	public static class Engine {
 
-		public const float frameTime = 0.02f;
+		const float frameTime = 0.02f;
 
 		public static readonly List<string> log = new List<string> ();
 		public static readonly List<string> labels = new List<string> ();

@@ -1,9 +1,7 @@
 // Stand-in for the Unity engine's objects and components: a scene tree in memory, no rendering.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine {
 

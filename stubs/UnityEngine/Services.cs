@@ -30,7 +30,7 @@ namespace UnityEngine {
 
 	// Kept in memory for one run.
 	public static class PlayerPrefs {
-		internal static readonly Dictionary<string, int> values = new Dictionary<string, int> ();
+		static readonly Dictionary<string, int> values = new Dictionary<string, int> ();
 
 		public static int GetInt (string key, int defaultValue) {
 			int value;

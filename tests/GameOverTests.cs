@@ -48,6 +48,11 @@ public class GameOverTests {
 		Play.Run ("wait 0.3");
 		Assert.Equal ("Game", Application.loadedLevelName);
 		Assert.Equal (562, PlayerPrefs.GetInt (Constants.PREFS_COINS, 0));
+
+		// The back key before the count ends still saves the round's coins.
+		Play.Run ("gameover 100 5 0 0 0 0", "wait 0.5", "key Escape");
+		Assert.Equal ("Game", Application.loadedLevelName);
+		Assert.Equal (667, PlayerPrefs.GetInt (Constants.PREFS_COINS, 0));
 	}
 
 	[Fact]

@@ -51,8 +51,10 @@ public class OptionsTests {
 		Assert.False (Play.Shown ("Dialog"));
 		Assert.Equal (-1, PlayerPrefs.GetInt (Constants.PREFS_COINS, -1));
 
+		// The back key, held for a moment, returns to Home and does not quit there too.
 		Play.Run ("key Escape");
 		Assert.Equal ("Home", Application.loadedLevelName);
+		Assert.False (Engine.quit);
 		Play.Run ("tap ButtonOptions", "wait 0.5", "tap ButtonBack", "wait 0.28");
 		Assert.Equal ("Options", Application.loadedLevelName);
 		Play.Run ("wait 0.02");

@@ -115,7 +115,8 @@ public class TouchManagerGameOver : MonoBehaviour {
 		}
 
 		if (Application.platform == RuntimePlatform.Android) {
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
+				SaveTotalCoins ();
 				Application.LoadLevel ("Game");
 				return;
 			}

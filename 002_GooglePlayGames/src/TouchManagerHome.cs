@@ -93,7 +93,7 @@ public class TouchManagerHome : MonoBehaviour {
 		}
 
 		if (Application.platform == RuntimePlatform.Android) {
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				Application.Quit ();
 				return;
 			}

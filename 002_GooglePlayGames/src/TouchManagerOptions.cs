@@ -96,7 +96,7 @@ public class TouchManagerOptions : MonoBehaviour {
 		}
 
 		if (Application.platform == RuntimePlatform.Android) {
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				Application.LoadLevel ("Home");
 				return;
 			}

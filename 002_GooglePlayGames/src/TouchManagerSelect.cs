@@ -256,7 +256,7 @@ public class TouchManagerSelect : MonoBehaviour {
 		}
 		
 		// The Android back key leaves at once, with no sound and no delay.
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("Home");
 		}

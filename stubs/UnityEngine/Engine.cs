@@ -1,6 +1,6 @@
 // The part of the Unity engine that runs the scripts, driven by example/ and tests/: scenes in build
-// order, frames of 0.02 s with the Unity messages, timers in scaled time, one tap or key a frame, and
-// the log. Not Unity's API: Unity does this itself.
+// order, frames of 0.02 s with the Unity messages, timers in scaled time, one tap a frame, key presses
+// held for 0.1 s, and the log. Not Unity's API: Unity does this itself.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,7 +61,7 @@ namespace UnityEngine {
 			labels.Clear ();
 			Send (Behaviours (), "OnGUI");
 			Input.mouseDown = false;
-			Input.key = null;
+			Input.keyDown = false;
 			LoadPending ();
 		}
 
@@ -79,9 +79,14 @@ namespace UnityEngine {
 			Frame ();
 		}
 
+		// A press of that key: down on the first frame, then held, as a finger holds it, for 0.1 s.
 		public static void Key (KeyCode code) {
 			Input.key = code;
-			Frame ();
+			Input.keyDown = true;
+			for (int i = 0; i < 5 && !quit; i++) {
+				Frame ();
+			}
+			Input.key = null;
 		}
 
 		// The active objects of the loaded scene, parents before their children.

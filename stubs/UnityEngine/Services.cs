@@ -71,6 +71,7 @@ namespace UnityEngine {
 	public static class Input {
 		internal static bool mouseDown;
 		internal static KeyCode? key;
+		internal static bool keyDown;
 
 		public static Vector3 mousePosition { get; internal set; }
 
@@ -78,8 +79,8 @@ namespace UnityEngine {
 			return button == 0 && mouseDown;
 		}
 
-		public static bool GetKey (KeyCode code) {
-			return key == code;
+		public static bool GetKeyDown (KeyCode code) {
+			return keyDown && key == code;
 		}
 	}
 

@@ -1,4 +1,4 @@
-// Stand-ins for types of the Google Play Games plug-in that its files in 002_GooglePlayGames/src name.
+// Stand-ins for types of the Google Play Games plug-in that its files in src/GooglePlayGames name.
 // Only so that those files compile: nothing calls them.
 namespace GooglePlayGames.BasicApi {
 	public interface OnStateLoadedListener {

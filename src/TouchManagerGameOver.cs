@@ -188,7 +188,7 @@ public class TouchManagerGameOver : MonoBehaviour {
 
 		int total = Global.GAME_COINS;
 
-		int distanceCoins = (int) score / 10;
+		int distanceCoins = score / 10;
 
 		wolvesCoins = Global.GAME_WEREWOLF_KILLED * 50;
 		batCoins = Global.GAME_BATS_KILLED * 50;

@@ -115,7 +115,7 @@ public class TouchManagerSelect : MonoBehaviour {
 		{
 			// A zero-direction ray only hits colliders under the touch point. Elements without a
 			// 2D collider never react here.
-			RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.localPosition.z)), Vector2.zero);
+			RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.localPosition.z)), Vector2.zero);
 
 			// if the mouse is over a object
 			if (hit.collider != null) 

@@ -30,7 +30,7 @@ public class Tutorial : MonoBehaviour {
 	{
 		if (tutorial != null && Input.GetMouseButtonDown(0)) 
 		{
-			RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.localPosition.z)), Vector2.zero);
+			RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.localPosition.z)), Vector2.zero);
 			if (hit.collider != null) 
 			{
 				switch (hit.collider.gameObject.transform.name)

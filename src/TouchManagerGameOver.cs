@@ -190,9 +190,9 @@ public class TouchManagerGameOver : MonoBehaviour {
 
 		int distanceCoins = score / 10;
 
-		wolvesCoins = Global.GAME_WEREWOLF_KILLED * 50;
-		batCoins = Global.GAME_BATS_KILLED * 50;
-		zombiesCoins = Global.GAME_ZOMBIES_KILLED * 50;
+		wolvesCoins = Global.GAME_WEREWOLF_KILLED * Constants.COINS_WEREWOLF_KILLED;
+		batCoins = Global.GAME_BATS_KILLED * Constants.COINS_BAT_KILLED;
+		zombiesCoins = Global.GAME_ZOMBIES_KILLED * Constants.COINS_ZOMBIE_KILLED;
 
 		total += distanceCoins + wolvesCoins + batCoins + zombiesCoins;
 
@@ -204,7 +204,7 @@ public class TouchManagerGameOver : MonoBehaviour {
 		}
 		coinsSaved = true;
 
-		total += PlayerPrefs.GetInt ("PREFS_COINS", 0);
+		total += PlayerPrefs.GetInt ("PREFS_COINS", Constants.PREFS_START_COINS);
 
 		PlayerPrefs.SetInt ("PREFS_COINS", total);
 	}
@@ -216,13 +216,13 @@ public class TouchManagerGameOver : MonoBehaviour {
 
 	void CheckAchivements(){
 		//meters achivements
-		if (score > 700) {
+		if (score > Constants.runner_urbano) {
 			GetComponent<GameServicesScript>().unlockAChieve("YOUR_ACHIEVEMENT_ID_DISTANCE_700");
 		}
-		if (score > 2000) {
+		if (score > Constants.maraton) {
 			GetComponent<GameServicesScript>().unlockAChieve("YOUR_ACHIEVEMENT_ID_DISTANCE_2000");
 		}
-		if (score > 5000) {
+		if (score > Constants.Trialthon) {
 			GetComponent<GameServicesScript>().unlockAChieve("YOUR_ACHIEVEMENT_ID_DISTANCE_5000");
 		}
 
@@ -231,7 +231,7 @@ public class TouchManagerGameOver : MonoBehaviour {
 		int batsKilled = Global.GAME_BATS_KILLED;
 		int zombiesKilled = Global.GAME_ZOMBIES_KILLED;
 		int totalKilled = batsKilled + wolvesKilled + zombiesKilled;
-		if (totalKilled > 20) {
+		if (totalKilled > Constants.serial_killer) {
 			GetComponent<GameServicesScript>().unlockAChieve("YOUR_ACHIEVEMENT_ID_KILLS_20");
 		}
 

@@ -79,7 +79,7 @@ public class TouchManagerSelect : MonoBehaviour {
 	
 		// The balance is 0 when nothing was saved. The coins label mirrors this field and must be
 		// rewritten whenever it changes.
-		coins = PlayerPrefs.GetInt ("PREFS_COINS", 0);
+		coins = PlayerPrefs.GetInt ("PREFS_COINS", Constants.PREFS_START_COINS);
 		coinsBag = GameObject.Find ("Coins").GetComponent<Text>();
 		coinsBag.text = coins + " coins";
 
@@ -282,56 +282,56 @@ public class TouchManagerSelect : MonoBehaviour {
 				character.sprite = Resources.Load("Sprites/Commons/Select/carta_farmer_head", typeof(Sprite)) as Sprite;
 				characterBuy.SetActive(false);
 				characterPrice.text = string.Empty;
-				sliderHealth.value = 1f;
-				sliderSpeed.value = 1f;
-				sliderJump.value = 1f;
-				Global.SPEED_MODIFIER = 1f;
-				Global.JUMP_MODIFIER = 1f;
-				Global.HEART_MODIFIER = 1f;
+				sliderHealth.value = Constants.COSTUME_FARMER_HEALTH;
+				sliderSpeed.value = Constants.COSTUME_FARMER_SPEED;
+				sliderJump.value = Constants.COSTUME_FARMER_JUMP;
+				Global.SPEED_MODIFIER = Constants.SPEED_FARMER;
+				Global.JUMP_MODIFIER = Constants.JUMP_FARMER;
+				Global.HEART_MODIFIER = Constants.HEARTS_POINTS_FARMER;
 					break;
 				case 2:
 				character.sprite = Resources.Load("Sprites/Commons/Select/carta_hunter_head", typeof(Sprite)) as Sprite;
 				characterBuy.SetActive(PlayerPrefs.GetInt("PREFS_VAMPIREHUNTER_BUYED", 0) == 1 ? false : true);
-				characterPrice.text = 5000 + " coins";
-				sliderHealth.value = 7f;
-				sliderSpeed.value = 9f;
-				sliderJump.value = 4f;
-				Global.SPEED_MODIFIER = 1.1f;
-				Global.JUMP_MODIFIER = 1.05f;
-				Global.HEART_MODIFIER = 2f;
+				characterPrice.text = Constants.COSTUME_VAMPIREHUNTER_PRICE + " coins";
+				sliderHealth.value = Constants.COSTUME_VAMPIREHUNTER_HEALTH;
+				sliderSpeed.value = Constants.COSTUME_VAMPIREHUNTER_SPEED;
+				sliderJump.value = Constants.COSTUME_VAMPIREHUNTER_JUMP;
+				Global.SPEED_MODIFIER = Constants.SPEED_VHELLSING;
+				Global.JUMP_MODIFIER = Constants.JUMP_VHELLSING;
+				Global.HEART_MODIFIER = Constants.HEARTS_POINTS_VHELLSING;
 					break;
 				case 3:
 				character.sprite = Resources.Load("Sprites/Commons/Select/carta_juggernaut_head", typeof(Sprite)) as Sprite;
 				characterBuy.SetActive(PlayerPrefs.GetInt("PREFS_JUGGERNAUT_BUYED", 0) == 1 ? false : true);
-				characterPrice.text = 10000 + " coins";
-				sliderHealth.value = 10f;
-				sliderSpeed.value = 5f;
-				sliderJump.value = 2f;
-				Global.SPEED_MODIFIER = 1.2f;
-				Global.JUMP_MODIFIER = 1.05f;
-				Global.HEART_MODIFIER = 2f;
+				characterPrice.text = Constants.COSTUME_JUGGERNAUT_PRICE + " coins";
+				sliderHealth.value = Constants.COSTUME_JUGGERNAUT_HEALTH;
+				sliderSpeed.value = Constants.COSTUME_JUGGERNAUT_SPEED;
+				sliderJump.value = Constants.COSTUME_JUGGERNAUT_JUMP;
+				Global.SPEED_MODIFIER = Constants.SPEED_JUGGERNAUT;
+				Global.JUMP_MODIFIER = Constants.JUMP_JUGGERNAUT;
+				Global.HEART_MODIFIER = Constants.HEARTS_POINTS_JUGGERNAUT;
 					break;
 				case 4:
 				character.sprite = Resources.Load("Sprites/Commons/Select/carta_skull_head", typeof(Sprite)) as Sprite;
 				characterBuy.SetActive(PlayerPrefs.GetInt("PREFS_HELLRIDER_BUYED", 0) == 1 ? false : true);
-				characterPrice.text = 20000 + " coins";
-				sliderHealth.value = 5f;
-				sliderSpeed.value = 8f;
-				sliderJump.value = 10f;
-				Global.SPEED_MODIFIER = 1.3f;
-				Global.JUMP_MODIFIER = 1.1f;
-				Global.HEART_MODIFIER = 3f;
+				characterPrice.text = Constants.COSTUME_HELLRIDER_PRICE + " coins";
+				sliderHealth.value = Constants.COSTUME_HELLRIDER_HEALTH;
+				sliderSpeed.value = Constants.COSTUME_HELLRIDER_SPEED;
+				sliderJump.value = Constants.COSTUME_HELLRIDER_JUMP;
+				Global.SPEED_MODIFIER = Constants.SPEED_HELLRIDER;
+				Global.JUMP_MODIFIER = Constants.JUMP_HELLRIDER;
+				Global.HEART_MODIFIER = Constants.HEARTS_POINTS_HELLRIDER;
 					break;
 				case 5:
 				character.sprite = Resources.Load("Sprites/Commons/Select/carta_ironman_head", typeof(Sprite)) as Sprite;
 				characterBuy.SetActive(PlayerPrefs.GetInt("PREFS_STEAMPUNK_BUYED", 0) == 1 ? false : true);
-				characterPrice.text = 50000 + " coins";
-				sliderHealth.value = 9f;
-				sliderSpeed.value = 7f;
-				sliderJump.value = 7f;
-				Global.SPEED_MODIFIER = 1.3f;
-				Global.JUMP_MODIFIER = 1.2f;
-				Global.HEART_MODIFIER = 4f;
+				characterPrice.text = Constants.COSTUME_STEAMPUNK_PRICE + " coins";
+				sliderHealth.value = Constants.COSTUME_STEAMPUNK_HEALTH;
+				sliderSpeed.value = Constants.COSTUME_STEAMPUNK_SPEED;
+				sliderJump.value = Constants.COSTUME_STEAMPUNK_JUMP;
+				Global.SPEED_MODIFIER = Constants.SPEED_STEAMPUNK;
+				Global.JUMP_MODIFIER = Constants.JUMP_STEAMPUNK;
+				Global.HEART_MODIFIER = Constants.HEARTS_POINTS_STEAMPUNK;
 					break;
 		}
 		CanPlay ();
@@ -349,19 +349,19 @@ public class TouchManagerSelect : MonoBehaviour {
 				weapon.sprite = Resources.Load("Sprites/Commons/Select/carta_crossbow", typeof(Sprite)) as Sprite;
 				weaponBuy.SetActive(false);
 				weaponPrice.text = string.Empty;
-				sliderStrength.value = 2f;
+				sliderStrength.value = Constants.WEAPON_CROSSBOW_STRENGTH;
 					break;
 				case 2:
 				weapon.sprite = Resources.Load("Sprites/Commons/Select/carta_gun", typeof(Sprite)) as Sprite;
 				weaponBuy.SetActive(PlayerPrefs.GetInt("PREFS_WEAPON_GUN_BUYED", 0) == 1 ? false : true);
-				weaponPrice.text = 5000 + " coins";
-				sliderStrength.value = 5f;
+				weaponPrice.text = Constants.WEAPON_GUN_PRICE + " coins";
+				sliderStrength.value = Constants.WEAPON_GUN_STRENGTH;
 					break;
 				case 3:
 				weapon.sprite = Resources.Load("Sprites/Commons/Select/carta_betty", typeof(Sprite)) as Sprite;
 				weaponBuy.SetActive(PlayerPrefs.GetInt("WPREFS_EAPON_BETTY_BUYED", 0) == 1 ? false : true);
-				weaponPrice.text = 10000 + " coins";
-				sliderStrength.value = 10;
+				weaponPrice.text = Constants.WEAPON_BETTY_PRICE + " coins";
+				sliderStrength.value = Constants.WEAPON_BETTY_STRENGTH;
 					break;
 		}
 		CanPlay ();
@@ -416,15 +416,15 @@ public class TouchManagerSelect : MonoBehaviour {
 		switch (characterSelected)
 		{
 			case 1:
-				return 0;
+				return Constants.COSTUME_FARMER_PRICE;
 			case 2:
-				return 5000;
+				return Constants.COSTUME_VAMPIREHUNTER_PRICE;
 			case 3:
-				return 10000;
+				return Constants.COSTUME_JUGGERNAUT_PRICE;
 			case 4:
-				return 20000;
+				return Constants.COSTUME_HELLRIDER_PRICE;
 			case 5:
-				return 50000;
+				return Constants.COSTUME_STEAMPUNK_PRICE;
 			default:
 				return 0;
 		}
@@ -462,9 +462,9 @@ public class TouchManagerSelect : MonoBehaviour {
 		switch (weaponSelected)
 		{
 			case 2:
-				return 5000;
+				return Constants.WEAPON_GUN_PRICE;
 			case 3:
-				return 10000;
+				return Constants.WEAPON_BETTY_PRICE;
 			default:
 				return 0;
 		}
@@ -499,7 +499,7 @@ public class TouchManagerSelect : MonoBehaviour {
 	/// </summary>
 	public void IncentReward ()
 	{
-		coins = PlayerPrefs.GetInt ("PREFS_COINS", 0);
+		coins = PlayerPrefs.GetInt ("PREFS_COINS", Constants.PREFS_START_COINS);
 		coinsBag = GameObject.Find ("Coins").GetComponent<Text>();
 		coinsBag.text = coins + " coins";
 		dialog.SetActive (true);

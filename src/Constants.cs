@@ -97,7 +97,7 @@ public class Constants {
 	//POINTS ARCADE
 	public const int runner_urbano = 700;
 	public const int maraton = 2000;
-	public const int Trialthon = 5000;
+	public const int Triathlon = 5000;
 	public const int serial_killer = 20;
 
 	public const int COINS_WEREWOLF_KILLED = 50;

@@ -222,7 +222,7 @@ public class TouchManagerGameOver : MonoBehaviour {
 		if (score > Constants.maraton) {
 			GetComponent<GameServicesScript>().unlockAChieve("YOUR_ACHIEVEMENT_ID_DISTANCE_2000");
 		}
-		if (score > Constants.Trialthon) {
+		if (score > Constants.Triathlon) {
 			GetComponent<GameServicesScript>().unlockAChieve("YOUR_ACHIEVEMENT_ID_DISTANCE_5000");
 		}
 

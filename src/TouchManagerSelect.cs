@@ -388,8 +388,8 @@ public class TouchManagerSelect : MonoBehaviour {
 			}
 
 			// A button mirrored with a negative x scale stays mirrored after scaling.
-			bool xn = button.transform.localScale.x < 0 ? true : false;
-			button.transform.localScale = new Vector3(xn ? newScale * -1 : newScale, newScale, 0);
+			bool mirrored = button.transform.localScale.x < 0 ? true : false;
+			button.transform.localScale = new Vector3(mirrored ? newScale * -1 : newScale, newScale, 0);
 		}
 	}
 
@@ -403,8 +403,8 @@ public class TouchManagerSelect : MonoBehaviour {
 				newScale = .6f;
 			}
 
-			bool xn = button.transform.localScale.x < 0 ? true : false;
-			button.transform.localScale = new Vector3(xn ? newScale * -1 : newScale, newScale, 0);
+			bool mirrored = button.transform.localScale.x < 0 ? true : false;
+			button.transform.localScale = new Vector3(mirrored ? newScale * -1 : newScale, newScale, 0);
 		}
 	}
 

@@ -89,10 +89,10 @@ public class TouchManagerSelect : MonoBehaviour {
 		sliderJump = GameObject.Find ("SliderJump").GetComponent<Slider>();
 
 		//Selecciono el tipo de personaje guardado en las preferencias con el que mostraré
-		//una descripción b√°sica de sus características
+		//una descripción básica de sus características
 		characterSelected = PlayerPrefs.GetInt("PREFS_PLAYER_TYPE", 1);
 		//Selecciono el tipo de arma guardado en las preferencias con el que mostraré una
-		//descripcion b√°sica de sus caracter√≠sticas
+		//descripcion básica de sus características
 		weaponSelected = PlayerPrefs.GetInt("PREFS_WEAPON_TYPE", 1);
 
 		// These run after the saved selection is read, so sprites, sliders, buy buttons and the
